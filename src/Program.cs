@@ -87,8 +87,7 @@ namespace torneTec.FlexRayMM.Program
         private static MessageManager.MessageManager CreateMessageManager()
         {
             // Log size limit is 1048576 bytes, that is 1 MiB.
-            MessageManager.MessageManager mm = new MessageManager.MessageManager(GetLogFilePath(), 1048576L);
-            return mm;
+            return new MessageManager.MessageManager(GetLogFilePath(), 1048576L);
         }
 
         internal static GUIMainForm CreateMainForm(MessageManager.MessageManager messageManager)
