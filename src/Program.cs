@@ -175,8 +175,8 @@ namespace torneTec.FlexRayMM.Program
 
             // Objects are dispatched by their class ID; names are mapped to IDs through the meta
             // model, so both functions must agree on the same integer key.
-            fi.SetDispatchFunc<int>(Functor.Create<Access, Functor<IObjectBase, int>>((access) => (@objectBase) =>
-                                                                                                      @objectBase.Class.ID),
+            fi.SetDispatchFunc<int>(Functor.Create<Access, Functor<IObjectBase, int>>((access) => (objectBase) =>
+                                                                                                      objectBase.Class.ID),
                                     Functor.Create<Access, Functor<string, int>>((access) => (name) => access.MetaModelAspect.FindClass(name).ID)); 
 
             dataManagement = fi.CreateFramework(new string[] { "FlexRayDataModel" });
